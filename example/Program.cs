@@ -16,7 +16,7 @@ while (Time.timeScale > 0)
 		Water.SendMessage("OnTriggerEnter", Player.GetComponent<Collider>());
 	Engine.Frame(0.25f);
 	if (Time.time % 1 == 0)
-		Debug.Log($"t={Time.time} player={player.position} lion={lion.position} {Lion.GetComponent<Animation>().playing} health={health.health} meat={Meat.activeSelf}");
+		Debug.Log($"t={Time.time} player={player.position} lion={lion.position} {Lion.GetComponent<Animation>().playing} meat={Meat.activeSelf}");
 }
 
 public static class Scene_Layout

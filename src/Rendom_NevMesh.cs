@@ -81,6 +81,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 		{
 			
 			current_status=true;
+			agent.enabled = true;
 		}
 	}
 	void  Attack_Animation ()

@@ -42,8 +42,8 @@ public class JobTests
 		PlayerAt(15);
 		Frames(2);
 		Assert.Equal(Player.transform.position, agent.destination);
-		PlayerAt(30);
-		Frames(1);
+		PlayerAt(5);
+		Frames(2);
 		PlayerAt(1000);
 		Frames(40);
 		Assert.True(Patrolling);
