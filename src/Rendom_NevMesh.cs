@@ -51,7 +51,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 		
 		else 
 		{
-			GoToPlayerDestionation ();
+			GoToPlayerDestination ();
 		}
 		// The sphere radius is 25 but the chase starts below 20. For a collider between 20 and 25
 		// units, the previous mode is kept.
@@ -97,12 +97,12 @@ public class Rendom_NevMesh : MonoBehaviour {
 					// second.
 					if (Bool_For_Courotine == true) 
 					{
-						StartCoroutine (Delay_For_HealthDeacrease ());					
+						StartCoroutine (Delay_For_HealthDecrease ());					
 						print ("boolforco");
 					}
 				}
 		}
-	IEnumerator Delay_For_HealthDeacrease()
+	IEnumerator Delay_For_HealthDecrease()
 	{
 		Bool_For_Courotine = false;
 		yield return new  WaitForSeconds(1f);
@@ -133,7 +133,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 			// cycling to the start if necessary.
 			destPoint = (destPoint + 1) % points.Length;
 		}
-		void GoToPlayerDestionation()
+		void GoToPlayerDestination()
 		{		
 			agent.enabled = true;
 			anim.Play ("Walk");
