@@ -28,8 +28,8 @@ public class Rendom_NevMesh : MonoBehaviour {
 	/// This bit mask selects layer 11 only, so only colliders on that layer trigger the chase.
 	/// </summary>
 	public int zmask = 1<<11;
-	bool current_status = true;
-	bool Bool_For_Courotine = true;
+	bool patrol_Status = true;
+	bool can_Hit = true;
 
 	
 	// Update is called once per frame
@@ -37,7 +37,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 	{
 		// Patrolling resumes only after the overlap check finds nothing on layer 11 within 25
 		// units.
-		if (current_status==true && agent.isActiveAndEnabled) 
+		if (patrol_Status==true && agent.isActiveAndEnabled) 
 		{
 			if (agent.remainingDistance <0.1f) 
 			{
@@ -65,7 +65,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 				if (dist < 20)
 				{
 					Debug.Log ("dis---under--18");
-					current_status = false;
+					patrol_Status = false;
 					if (dist < 8) 
 					{
 						// With several colliders in range, the last one found under 20 units
@@ -80,7 +80,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 		else if(hitColliders.Length==0)
 		{
 			
-			current_status=true;
+			patrol_Status=true;
 			agent.enabled = true;
 		}
 	}
@@ -95,7 +95,7 @@ public class Rendom_NevMesh : MonoBehaviour {
 					gameObject.transform.LookAt (player_.transform);
 					// The flag allows only one pending hit, so health drops at most once per
 					// second.
-					if (Bool_For_Courotine == true) 
+					if (can_Hit == true) 
 					{
 						StartCoroutine (Delay_For_HealthDecrease ());					
 						print ("boolforco");
@@ -104,10 +104,10 @@ public class Rendom_NevMesh : MonoBehaviour {
 		}
 	IEnumerator Delay_For_HealthDecrease()
 	{
-		Bool_For_Courotine = false;
+		can_Hit = false;
 		yield return new  WaitForSeconds(1f);
 		player_.GetComponent<PlayerHealth>().SendMessage("DecreaseHealth");
-		Bool_For_Courotine = true;
+		can_Hit = true;
 	
 	}
     
