@@ -3,11 +3,11 @@ using UnityEngine;
 using Xunit;
 using static Scene_Layout;
 
-public class JobTests
+public class GameTests
 {
 	NavMeshAgent agent => Lion.GetComponent<NavMeshAgent>();
 
-	public JobTests()
+	public GameTests()
 	{
 		Engine.scene.Clear();
 		Time.timeScale = 1;
